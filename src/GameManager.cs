@@ -170,6 +170,21 @@ public class GameManager : MonoBehaviour {
 			if (Application.loadedLevelName == "Gameplay09") {
 				PlayerPrefs.SetInt ("Level09", 1);
 			}
+			if (Application.loadedLevelName == "Gameplay10") {
+				PlayerPrefs.SetInt ("Level10", 1);
+			}
+			if (Application.loadedLevelName == "Gameplay11") {
+				PlayerPrefs.SetInt ("Level11", 1);
+			}
+			if (Application.loadedLevelName == "Gameplay12") {
+				PlayerPrefs.SetInt ("Level12", 1);
+			}
+			if (Application.loadedLevelName == "Gameplay13") {
+				PlayerPrefs.SetInt ("Level13", 1);
+			}
+			if (Application.loadedLevelName == "Gameplay14") {
+				PlayerPrefs.SetInt ("Level14", 1);
+			}
 			if (!native) {
 				admob.Admob.Instance ().removeBanner ("GamePlaySmallBanner");
 				admob.Admob.Instance ().showBannerRelative (admob.AdSize.MediumRectangle, admob.AdPosition.MIDDLE_LEFT, 0, "GamePlaySmallLarge");
@@ -182,8 +197,8 @@ public class GameManager : MonoBehaviour {
 				} else if (Vungle.isAdvertAvailable ("YOUR_VUNGLE_PLACEMENT_ID")) {
 					Vungle.loadAd ("YOUR_VUNGLE_PLACEMENT_ID");
 					Vungle.playAd ("YOUR_VUNGLE_PLACEMENT_ID");
-				} else if (HZInterstitialAd.isAvailable ()) {
-					HZInterstitialAd.show ();
+				} else if (HZInterstitialAd.IsAvailable ()) {
+					HZInterstitialAd.Show ();
 					once = true;
 				} else if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
@@ -210,8 +225,8 @@ public class GameManager : MonoBehaviour {
 					native = true;
 				}
 				if (!once) {
-					if (HZInterstitialAd.isAvailable ()) {
-						HZInterstitialAd.show ();
+					if (HZInterstitialAd.IsAvailable ()) {
+						HZInterstitialAd.Show ();
 						once = true;
 					} else if (Advertisement.IsReady ()) {
 						Advertisement.Show ();
@@ -246,8 +261,8 @@ public class GameManager : MonoBehaviour {
 			} else if (Vungle.isAdvertAvailable ("YOUR_VUNGLE_PLACEMENT_ID")) {
 				Vungle.loadAd ("YOUR_VUNGLE_PLACEMENT_ID");
 				Vungle.playAd ("YOUR_VUNGLE_PLACEMENT_ID");
-			} else if (HZInterstitialAd.isAvailable ()) {
-				HZInterstitialAd.show ();
+			} else if (HZInterstitialAd.IsAvailable ()) {
+				HZInterstitialAd.Show ();
 				once = true;
 			} else if (admob.Admob.Instance ().isInterstitialReady ()) {
 				admob.Admob.Instance ().showInterstitial ();
