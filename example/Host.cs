@@ -23,7 +23,6 @@ public partial class Host
 	public Host ()
 	{
 		Engine.Reset ();
-		InputManager.held.Clear ();
 		Engine.build = Build;
 		Engine.Load (0);
 		Step ();

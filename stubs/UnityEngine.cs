@@ -20,7 +20,7 @@ namespace UnityEngine
 		public override bool Equals (object o) => base.Equals (o);
 		public override int GetHashCode () => base.GetHashCode ();
 
-		public static void Destroy (Object obj, float t = 0) { var g = (obj as Component)?.gameObject ?? (GameObject)obj; g.dieAt = Math.Min (g.dieAt, Time.time + t); }
+		public static void Destroy (Object obj, float t = 0) => ((GameObject)obj).dieAt = Math.Min (((GameObject)obj).dieAt, Time.time + t);
 		public static void DestroyObject (Object obj) => Destroy (obj);
 		public static void DontDestroyOnLoad (Object obj) => ((GameObject)obj).keep = true;
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
@@ -326,6 +326,7 @@ namespace UnityEngine
 			QualitySettings.SetQualityLevel (5);
 			AudioListener.pause = false;
 			Input.acceleration = Vector3.zero;
+			TouchControlsKit.InputManager.held.Clear ();
 		}
 
 		public static void Load (int index)
