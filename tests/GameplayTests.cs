@@ -158,10 +158,7 @@ public class GameplayTests : Player
 		Assert.True (Active ("CompletePanel"));
 		Assert.Equal (0f, Time.timeScale);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Cash"));
-		Do ("click Next");
-		Assert.Equal (18, Scene);
-		Do ("wait 5");
-		Assert.Equal (2, Scene);
+		ThroughLoading (2, "click Next");
 		Assert.False (Active ("Level02L"));
 	}
 
@@ -179,10 +176,7 @@ public class GameplayTests : Player
 		Do ("click Pause", "click Restart");
 		Assert.Equal (3, Scene);
 		Assert.True (Active ("Coin5") && Active ("SelectController"));
-		Do ("click Pause", "click MainMenu");
-		Assert.Equal (18, Scene);
-		Do ("wait 5");
-		Assert.Equal (0, Scene);
+		ThroughLoading (0, "click Pause", "click MainMenu");
 	}
 
 	[Fact]

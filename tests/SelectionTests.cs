@@ -26,10 +26,7 @@ public class SelectionTests : Player
 		Assert.False (Active ("PurchaseLockedBike01") || Active ("Bike02PriceText"));
 		Do ("click selectBike02");
 		Assert.True (GameManager.ActivateChar02 && !GameManager.ActivateChar03);
-		Do ("click SelectChar", "click Back");
-		Assert.Equal (18, Scene);
-		Do ("wait 5");
-		Assert.Equal (0, Scene);
+		ThroughLoading (0, "click SelectChar", "click Back");
 	}
 
 	[Fact]
@@ -55,10 +52,7 @@ public class SelectionTests : Player
 		Assert.True (Active ("Panels[2]") && !Active ("Panels[1]") && !Active ("NextButton"));
 		Do ("click Previous");
 		Assert.True (Active ("Panels[1]") && Active ("NextButton") && Active ("PrviousButton"));
-		Do ("click Previous", "click Level01");
-		Assert.Equal (18, Scene);
-		Do ("wait 5");
-		Assert.Equal (3, Scene);
+		ThroughLoading (3, "click Previous", "click Level01");
 		PlayerPrefs.SetInt ("Level14", 1);
 		Do ("click Pause", "click MainMenu", "wait 5", "click Play", "click selectBike01", "click Forward", "click Forward");
 		Assert.False (Active ("Level15L"));

@@ -34,6 +34,15 @@ public abstract class Player
 	protected static string TextOf (string name) => Find (name).GetComponent<Text> ().text;
 	protected static int Scene => Application.loadedLevel;
 
+	/// <summary>The commands open the loading screen, which loads that scene after its 5 seconds.</summary>
+	protected void ThroughLoading (int scene, params string[] commands)
+	{
+		Do (commands);
+		Xunit.Assert.Equal (18, Scene);
+		Do ("wait 5");
+		Xunit.Assert.Equal (scene, Scene);
+	}
+
 	/// <summary>From the menu through bike and level selection into a level, then the ride with touch buttons.</summary>
 	protected void Ride (string bike = "selectBike01", string level = "Level01")
 	{
