@@ -44,7 +44,9 @@ public partial class Host
 			button.call ();
 			break;
 		case "wait":
-			for (var frames = (int)Math.Round (float.Parse (arg, CultureInfo.InvariantCulture) * 30); frames > 0; frames--)
+			if (!float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
+				goto default;
+			for (var frames = (int)Math.Round (seconds * 30); frames > 0; frames--)
 				Step ();
 			return;
 		case "show":
@@ -61,7 +63,9 @@ public partial class Host
 			InputManager.held.Remove (arg);
 			break;
 		case "tilt":
-			Input.acceleration = new Vector3 (float.Parse (arg, CultureInfo.InvariantCulture), 0, 0);
+			if (!float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out var x))
+				goto default;
+			Input.acceleration = new Vector3 (x, 0, 0);
 			break;
 		case "touch":
 		case "leave":

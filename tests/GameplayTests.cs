@@ -42,6 +42,7 @@ public class GameplayTests : Player
 		Assert.InRange (Turn ("tilt -0.5", "wait 0.5"), -35, -25);
 		Assert.Equal (0, Turn ("tilt 0.05", "wait 0.5"));
 		Assert.InRange (Turn ("tilt 0.5", "wait 0.5"), 25, 35);
+		Assert.Contains ("commands: click NAME, wait SECONDS", Do ("tilt left", "wait"));
 		var behind = At ("Char01") - At ("MainCamera");
 		Assert.Equal (10, new Vector3 (behind.x, 0, behind.z).magnitude, 1);
 		Assert.Equal (5, -behind.y, 1);
