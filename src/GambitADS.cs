@@ -27,9 +27,8 @@ public class GambitADS : MonoBehaviour
 		global::StartApp.StartAppWrapper.loadAd ();
 		global::StartApp.StartAppWrapper.showSplash ();
 		// IntializedVungle
-		Dictionary <string, bool> dictionary = new Dictionary <string, bool> ();
-		dictionary.Add (vunglePlacementID, false);
-		var placements = dictionary; 
+		Dictionary <string, bool> placements = new Dictionary <string, bool> ();
+		placements.Add (vunglePlacementID, false);
 		string[] placementId = new string[placements.Keys.Count];
 		placements.Keys.CopyTo (placementId, 0);
 		Vungle.init (vungleAppID, placementId);

@@ -34,9 +34,8 @@ public class MenuManager : MonoBehaviour
 		//Show AdmobBanner
 		admob.Admob.Instance ().showBannerRelative (admob.AdSize.MediumRectangle, admob.AdPosition.BOTTOM_LEFT, 0, "MainMenuBanner");
 		//Initialize Vungle ..
-		Dictionary <string, bool> dictionary = new Dictionary <string, bool> ();
-		dictionary.Add (vunglePlacementID, false);
-		var placements = dictionary; 
+		Dictionary <string, bool> placements = new Dictionary <string, bool> ();
+		placements.Add (vunglePlacementID, false);
 		string[] placementId = new string[placements.Keys.Count];
 		placements.Keys.CopyTo (placementId, 0);
 		Vungle.init (vungleAppID, placementId);
